@@ -21,7 +21,7 @@ namespace Melvaria
 
         public static string GetIpString(int newAddress)
         {
-            return newAddress == 0 ? null : new System.Net.IPAddress(newAddress & uint.MaxValue).ToString();
+            return newAddress == 0 ? null : new IPAddress(newAddress & uint.MaxValue).ToString();
         }
     }
 }
