@@ -19,9 +19,9 @@ namespace Melvaria
             get { return DateTime.Now; }
         }
 
-        public static string GetIpString(int newAddress)
+        public static string GetIpString(int address)
         {
-            return newAddress == 0 ? null : new IPAddress(newAddress & uint.MaxValue).ToString();
+            return address == 0 ? null : new IPAddress(address & uint.MaxValue).ToString();
         }
     }
 }
